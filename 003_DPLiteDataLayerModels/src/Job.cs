@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Json;
 
 namespace DPLiteDataLayer.Models
 {
@@ -72,6 +73,48 @@ namespace DPLiteDataLayer.Models
         /// <summary>
         /// Changes made by this job; they are deleted when the job is deleted
         /// </summary>
-        public ICollection<JobAction> ChangeActions { get; set; }
+        public ICollection<DPLiteDataLayer.Models.JobAction> ChangeActions { get; set; }
+
+        /// <summary>
+        /// Report actions
+        /// </summary>
+        public enum JobAction
+        {
+            ExportToPDF,
+            ExportToExcel,
+            ArchiveFinalReport,
+            ArchiveAllData,
+            ExportToHTML,
+            ExportToPowerPoint
+        }
+
+        /// <summary>
+        /// Gets the parameters as JSON
+        /// </summary>
+        /// <returns>The parsed Params</returns>
+        public JsonValue GetParamsJson()
+        {
+            return JsonValue.Parse(Params);
+        }
+
+        /// <summary>
+        /// Gets the url of the web the report was made for
+        /// </summary>
+        /// <returns>The "WebUrl" of Params, or null when absent</returns>
+        public string GetSPUrl()
+        {
+            var parameters = GetParamsJson();
+            return parameters.ContainsKey("WebUrl") && parameters["WebUrl"]?.JsonType == JsonType.String ? (string)parameters["WebUrl"] : null;
+        }
+
+        /// <summary>
+        /// Gets the report filter
+        /// </summary>
+        /// <returns>The "RMFilter" of Params, parsed when it is held as a JSON string</returns>
+        public JsonValue GetRMFilter()
+        {
+            var filter = GetParamsJson()["RMFilter"];
+            return filter.JsonType == JsonType.String ? JsonValue.Parse((string)filter) : filter;
+        }
     }
 }
