@@ -1,12 +1,13 @@
 #!/usr/bin/env bash
 # Installs what the project needs, builds it and runs one of its jobs:
 #   bash dplite.sh test     install, build and run the tests
+#   bash dplite.sh server   build and start the server on http://127.0.0.1:${PORT:-8080}/
 set -euo pipefail
 cd "$(dirname "$0")"
 root=$PWD
 
 install() {
-    local packages="mono-complete libsqlite3-0 sqlite3"
+    local packages="mono-complete libsqlite3-0 sqlite3 mono-fastcgi-server4 nginx-light libmono-microsoft-web-infrastructure1.0-cil"
     if ! dpkg -s $packages >/dev/null 2>&1; then
         apt-get update -qq
         DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $packages >/dev/null
@@ -27,7 +28,46 @@ sys.exit(1 if failed or a.get("passed") == "0" else 0)
 PY
 }
 
+# The server behind nginx and fastcgi-mono-server4, both on 127.0.0.1; the database and the
+# SharePoint stand-in's folder are in 002_DPLiteBackend/App_Data, logs in 002_DPLiteBackend/run.
+server() {
+    local site="$root/002_DPLiteBackend" port="${PORT:-8080}" fastcgi_port="${FASTCGI_PORT:-9081}"
+    local run="$site/run"
+    mkdir -p "$run/tmp" "$site/App_Data/SharePoint"
+    cat > "$run/nginx.conf" <<CONF
+daemon off;
+pid $run/nginx.pid;
+error_log $run/nginx-error.log;
+events {}
+http {
+    access_log $run/access.log;
+    client_body_temp_path $run/tmp/body;
+    fastcgi_temp_path $run/tmp/fastcgi;
+    proxy_temp_path $run/tmp/proxy;
+    uwsgi_temp_path $run/tmp/uwsgi;
+    scgi_temp_path $run/tmp/scgi;
+    server {
+        listen 127.0.0.1:$port;
+        location / {
+            include /etc/nginx/fastcgi_params;
+            fastcgi_param PATH_INFO "";
+            fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
+            root $site;
+            fastcgi_pass 127.0.0.1:$fastcgi_port;
+        }
+    }
+}
+CONF
+    TMPDIR="$run/tmp" fastcgi-mono-server4 --applications=/:"$site" --socket=tcp:127.0.0.1:$fastcgi_port \
+        > "$run/server.log" 2>&1 &
+    local host=$!
+    trap 'kill $host 2>/dev/null' EXIT
+    echo "server on http://127.0.0.1:$port/ (host log: $run/server.log)"
+    nginx -c "$run/nginx.conf"
+}
+
 case "${1:-}" in
     test) install; run_tests ;;
-    *) echo "usage: bash dplite.sh test" >&2; exit 2 ;;
+    server) install; server ;;
+    *) echo "usage: bash dplite.sh test|server" >&2; exit 2 ;;
 esac

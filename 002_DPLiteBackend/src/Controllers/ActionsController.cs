@@ -1,5 +1,6 @@
 using DPLiteBackend.Common;
 using DPLiteDataLayer.Models;
+using Microsoft.Owin.Logging;
 using Microsoft.SharePoint.Client;
 using Newtonsoft.Json;
 using System;

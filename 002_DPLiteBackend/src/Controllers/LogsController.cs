@@ -7,6 +7,7 @@ using System.Web;
 using System.Web.Http;
 using DPLiteBackend.Common;
 using DPLiteDataLayer.Models;
+using Microsoft.Owin.Logging;
 
 namespace DPLiteBackend.Controllers
 {

@@ -339,7 +339,7 @@ namespace DPLiteBackend.Controllers
                             }
                             catch (Exception e)
                             {
-                                Startup.app.CreateLogger<ReportsServiceContoller>().WriteError(e.Message, e);
+                                Startup.app.CreateLogger<ReportsController>().WriteError(e.Message, e);
                             }
 
                             ctx.Jobs.Remove(job);
@@ -365,7 +365,7 @@ namespace DPLiteBackend.Controllers
                                 }
                                 catch (Exception e)
                                 {
-                                    Startup.app.CreateLogger<ReportsServiceContoller>().WriteError(e.Message, e);
+                                    Startup.app.CreateLogger<ReportsController>().WriteError(e.Message, e);
                                 }
                             }
                         }

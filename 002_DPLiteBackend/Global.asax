@@ -1,0 +1,1 @@
+<%@ Application Inherits="DPLiteBackend.WebApiApplication" Language="C#" %>
