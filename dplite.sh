@@ -2,12 +2,15 @@
 # Installs what the project needs, builds it and runs one of its jobs:
 #   bash dplite.sh test     install, build and run the tests
 #   bash dplite.sh server   build and start the server on http://127.0.0.1:${PORT:-8080}/
+#   bash dplite.sh wizard   build and start the deploy wizard against the Azure Resource Manager stand-in
 set -euo pipefail
 cd "$(dirname "$0")"
 root=$PWD
+pids=""  # what this script started, stopped when it ends
+trap 'kill $pids 2>/dev/null || true' EXIT
 
 install() {
-    local packages="mono-complete libsqlite3-0 sqlite3 mono-fastcgi-server4 nginx-light libmono-microsoft-web-infrastructure1.0-cil"
+    local packages="mono-complete libsqlite3-0 sqlite3 mono-fastcgi-server4 nginx-light libmono-microsoft-web-infrastructure1.0-cil xvfb"
     if ! dpkg -s $packages >/dev/null 2>&1; then
         apt-get update -qq
         DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $packages >/dev/null
@@ -15,9 +18,22 @@ install() {
     dotnet build DPLite.slnx -nologo -v q
 }
 
+# An X display for the wizard: the one given in DISPLAY, else a new Xvfb.
+display() {
+    if [ -z "${DISPLAY:-}" ]; then
+        export DISPLAY=:${XVFB_DISPLAY:-97}
+        Xvfb "$DISPLAY" -screen 0 1280x800x24 >/dev/null 2>&1 &
+        pids="$pids $!"
+        sleep 1
+    fi
+}
+
 run_tests() {
     local out="$root/tests/DPLite.Tests/bin/Debug/net48"
-    mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" \
+    display
+    export PATH="$root/stubs/az:$PATH"
+    rm -f "$out/results.xml"
+    mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" \
         "$out/DPLite.Tests.dll" -xml "$out/results.xml" || true
     python3 - "$out/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET
@@ -60,14 +76,26 @@ http {
 CONF
     TMPDIR="$run/tmp" fastcgi-mono-server4 --applications=/:"$site" --socket=tcp:127.0.0.1:$fastcgi_port \
         > "$run/server.log" 2>&1 &
-    local host=$!
-    trap 'kill $host 2>/dev/null' EXIT
+    pids="$pids $!"
     echo "server on http://127.0.0.1:$port/ (host log: $run/server.log)"
     nginx -c "$run/nginx.conf"
+}
+
+# The wizard, signed in through the az stand-in, against the Azure Resource Manager stand-in on
+# 127.0.0.1:${ARM_PORT:-5099}, seeded from stubs/AzureResourceManager/seed.json (or ARM_SEED).
+wizard() {
+    local port="${ARM_PORT:-5099}" arm="$root/stubs/AzureResourceManager/bin/Debug/net48"
+    display
+    mono "$arm/AzureResourceManager.exe" "$port" "${ARM_SEED:-$arm/seed.json}" > "$arm/arm.log" 2>&1 &
+    pids="$pids $!"
+    sleep 1
+    PATH="$root/stubs/az:$PATH" AZURE_RESOURCE_MANAGER_URL="http://127.0.0.1:$port/" \
+        mono "$root/001_DeliverPointAzureDeploy/bin/Debug/net48/AzureDeploy.exe"
 }
 
 case "${1:-}" in
     test) install; run_tests ;;
     server) install; server ;;
-    *) echo "usage: bash dplite.sh test|server" >&2; exit 2 ;;
+    wizard) install; wizard ;;
+    *) echo "usage: bash dplite.sh test|server|wizard" >&2; exit 2 ;;
 esac
