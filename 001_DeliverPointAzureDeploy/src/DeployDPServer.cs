@@ -3,8 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
 
 namespace DeliverPointAzureDeploy;
 
@@ -41,6 +44,7 @@ public partial class DeployDPServer : Form
     private readonly Dictionary<TabPage, Control[]> pageRules = new();
     private List<string> resourceGroups = new();
     private int shownPage;
+    private bool deploying;
 
     public DeployDPServer()
     {
@@ -270,6 +274,11 @@ public partial class DeployDPServer : Form
     /// </summary>
     private void tabControlMain_Selecting(object sender, TabControlCancelEventArgs e)
     {
+        if (deploying)
+        {
+            e.Cancel = true;
+            return;
+        }
         for (var page = shownPage; page < e.TabPageIndex; page++)
         {
             if (!CheckPage(tabControlMain.TabPages[page]))
@@ -328,12 +337,162 @@ public partial class DeployDPServer : Form
 
     private static string Display(ComboBox comboBox) => (comboBox.SelectedItem as Tuple<string, string>)?.Item2 ?? "";
 
-    private void buttonDeploy_Click(object sender, EventArgs e)
+    /// <summary>
+    ///  Checks every page again, then deploys what the review page shows, one log line an action.
+    /// </summary>
+    private async void buttonDeploy_Click(object sender, EventArgs e)
     {
+        var invalid = tabControlMain.TabPages.Cast<TabPage>().Where(page => !CheckPage(page)).ToList();
+        if (invalid.Count > 0)
+        {
+            tabControlMain.SelectedTab = invalid[0];
+            return;
+        }
+        deploying = true;
+        buttonDeploy.Enabled = buttonPrev.Enabled = false;
+        progressBarDeployProgress.Value = 0;
+        progressBarDeployProgress.Visible = labelDeploymentActions.Visible = textBoxDeployActions.Visible = true;
+        textBoxDeployActions.Clear();
+        try
+        {
+            await DeployAsync();
+            progressBarDeployProgress.Value = progressBarDeployProgress.Maximum;
+            Log("Deployment finished.");
+            deploying = false;
+            buttonPrev.Enabled = true;
+            MessageBox.Show(this, "The server's resources are deployed.", Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+        catch (Exception ex)
+        {
+            Log($"Deployment failed: {ex.Message}");
+            deploying = false;
+            buttonDeploy.Enabled = buttonPrev.Enabled = true;
+        }
+    }
+
+    private async Task DeployAsync()
+    {
+        var subscriptionId = SubscriptionId;
+        var group = $"subscriptions/{subscriptionId}/resourceGroups/{ResourceGroup}";
+        var location = (string)comboBoxRegion.SelectedValue;
+        if (resourceGroups.Contains(ResourceGroup, StringComparer.OrdinalIgnoreCase))
+            Log($"Using resource group {ResourceGroup}.");
+        else
+        {
+            Log($"Creating resource group {ResourceGroup} in {location}...");
+            await azure.SendAsync(HttpMethod.Put, $"{group}?api-version=2021-04-01", new JObject { ["location"] = location });
+        }
+
+        string site;
+        JObject webApp;
+        if (checkBoxDeployNewAppService.Checked)
+        {
+            var name = textBoxWebApplicationName.Text;
+            var tier = (string)comboBoxAppServiceTier.SelectedValue;
+            Log($"Creating App Service plan {name}-plan ({tier})...");
+            var plan = await azure.SendAsync(HttpMethod.Put, $"{group}/providers/Microsoft.Web/serverfarms/{name}-plan?api-version=2022-03-01",
+                new JObject { ["location"] = location, ["sku"] = new JObject { ["name"] = tier } });
+            Log($"Creating web application {name} with a system-assigned identity...");
+            site = $"{group}/providers/Microsoft.Web/sites/{name}";
+            webApp = await azure.SendAsync(HttpMethod.Put, $"{site}?api-version=2022-03-01", new JObject
+            {
+                ["location"] = location,
+                ["identity"] = new JObject { ["type"] = "SystemAssigned" },
+                ["properties"] = new JObject { ["serverFarmId"] = plan["id"], ["httpsOnly"] = true },
+            });
+        }
+        else
+        {
+            site = ((string)comboBoxWebApp.SelectedValue).TrimStart('/');
+            Log($"Reading web application {Display(comboBoxWebApp)}...");
+            webApp = await azure.SendAsync(HttpMethod.Get, $"{site}?api-version=2022-03-01");
+            if (webApp["identity"]?["principalId"] == null)
+            {
+                Log($"Giving web application {Display(comboBoxWebApp)} a system-assigned identity...");
+                webApp = await azure.SendAsync(new HttpMethod("PATCH"), $"{site}?api-version=2022-03-01",
+                    new JObject { ["identity"] = new JObject { ["type"] = "SystemAssigned" } });
+            }
+        }
+
+        string server, database;
+        if (checkBoxDeployNewDatabase.Checked)
+        {
+            server = textBoxDatabaseServerName.Text;
+            database = textBoxDatabaseName.Text;
+            var serverId = $"{group}/providers/Microsoft.Sql/servers/{server}";
+            Log($"Creating SQL server {server} with web application {webApp["name"]} as its only administrator...");
+            await azure.SendAsync(HttpMethod.Put, $"{serverId}?api-version=2021-11-01", new JObject
+            {
+                ["location"] = location,
+                ["properties"] = new JObject
+                {
+                    ["administrators"] = new JObject
+                    {
+                        ["administratorType"] = "ActiveDirectory",
+                        ["principalType"] = "Application",
+                        ["login"] = webApp["name"],
+                        ["sid"] = webApp["identity"]["principalId"],
+                        ["tenantId"] = webApp["identity"]["tenantId"],
+                        ["azureADOnlyAuthentication"] = true,
+                    },
+                },
+            });
+            Log("Letting Azure services through the SQL server's firewall...");
+            await azure.SendAsync(HttpMethod.Put, $"{serverId}/firewallRules/AllowAllWindowsAzureIps?api-version=2021-11-01",
+                new JObject { ["properties"] = new JObject { ["startIpAddress"] = "0.0.0.0", ["endIpAddress"] = "0.0.0.0" } });
+            Log($"Creating database {database} ({comboBoxDatabaseServiceTier.SelectedValue})...");
+            var properties = new JObject
+            {
+                ["zoneRedundant"] = checkBoxDatabaseZoneRedundant.Checked,
+                ["requestedBackupStorageRedundancy"] = (string)comboBoxDatabaseBackupStorageType.SelectedValue,
+            };
+            if (checkBoxUseDatabaseFreeLimit.Checked)
+            {
+                properties["useFreeLimit"] = true;
+                properties["freeLimitExhaustionBehavior"] = "AutoPause";
+            }
+            await azure.SendAsync(HttpMethod.Put, $"{serverId}/databases/{database}?api-version=2021-11-01", new JObject
+            {
+                ["location"] = location,
+                ["sku"] = new JObject { ["name"] = (string)comboBoxDatabaseServiceTier.SelectedValue },
+                ["properties"] = properties,
+            });
+        }
+        else
+        {
+            var id = ((string)comboBoxDatabase.SelectedValue).Split('/');
+            server = id[Array.IndexOf(id, "servers") + 1];
+            database = id.Last();
+            Log($"Using database {server}/{database}.");
+        }
+
+        Log("Setting the web application's DPContext connection string...");
+        var connectionStrings = await azure.SendAsync(HttpMethod.Post, $"{site}/config/connectionstrings/list?api-version=2022-03-01");
+        connectionStrings["properties"]["DPContext"] = new JObject
+        {
+            ["value"] = $"Server=tcp:{server}.database.windows.net,1433;Initial Catalog={database};Authentication=Active Directory Managed Identity;Encrypt=True;",
+            ["type"] = "SQLAzure",
+        };
+        await azure.SendAsync(HttpMethod.Put, $"{site}/config/connectionstrings?api-version=2022-03-01", new JObject { ["properties"] = connectionStrings["properties"] });
+        Log("Setting the web application's App Catalog URL...");
+        var appSettings = await azure.SendAsync(HttpMethod.Post, $"{site}/config/appsettings/list?api-version=2022-03-01");
+        appSettings["properties"]["AppCatalogUrl"] = textBoxAppCatalogUrl.Text;
+        await azure.SendAsync(HttpMethod.Put, $"{site}/config/appsettings?api-version=2022-03-01", new JObject { ["properties"] = appSettings["properties"] });
+    }
+
+    private void Log(string action)
+    {
+        textBoxDeployActions.AppendText(action + Environment.NewLine);
+        progressBarDeployProgress.Value = Math.Min(progressBarDeployProgress.Value + 10, progressBarDeployProgress.Maximum);
     }
 
     private void DeployDPServer_FormClosing(object sender, FormClosingEventArgs e)
     {
+        if (deploying)
+        {
+            e.Cancel = true;
+            MessageBox.Show(this, "Wait until the deployment ends.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
     }
 
     private void AddRule(Control control, Label errorLabel, Func<bool> applies, Func<string> check)

@@ -44,7 +44,7 @@ namespace AzureResourceManager
         /// <summary>
         /// The resources held now, by id
         /// </summary>
-        public IReadOnlyDictionary<string, JObject> Resources => resources;
+        public Dictionary<string, JObject> Resources => resources;
 
         /// <summary>
         /// Where each request is written
@@ -120,12 +120,54 @@ namespace AzureResourceManager
                     ? new JObject { ["nameAvailable"] = !taken, ["reason"] = reason, ["message"] = message }
                     : new JObject { ["name"] = body["name"], ["available"] = !taken, ["reason"] = reason, ["message"] = message });
             }
+            if (method == "PUT" || method == "PATCH")
+                return Write(method, path, segments, body);
+            if (method == "POST" && last == "list")
+                return (200, resources.TryGetValue(Parent(path), out var config) ? config : new JObject { ["properties"] = new JObject() });
             if (method == "GET" && resources.TryGetValue(path, out var found))
                 return (200, found);
             if (method == "GET" && segments.Length % 2 == 1)
                 return (200, new JObject { ["value"] = new JArray(resources.Values.Where(r => Parent((string)r["id"]).Equals(path, StringComparison.OrdinalIgnoreCase))) });
             return Error(404, "ResourceNotFound", $"The resource '{path}' was not found.");
         }
+
+        /// <summary>
+        /// PUT writes a resource anew, PATCH merges into it. The parent resource (or resource group)
+        /// must exist, globally named resources must have a free name, and a system-assigned
+        /// identity gets a principal id.
+        /// </summary>
+        private (int, JToken) Write(string method, string path, string[] segments, JObject body)
+        {
+            var providers = Array.FindIndex(segments, s => s.Equals("providers", StringComparison.OrdinalIgnoreCase));
+            var parent = segments.Length <= 4 ? null
+                : "/" + string.Join("/", segments.Take(segments.Length - providers > 4 ? segments.Length - 2 : 4));
+            if (parent != null && !resources.ContainsKey(parent))
+                return Error(404, "ParentResourceNotFound", $"The parent resource '{parent}' was not found.");
+            var type = providers < 0 ? "Microsoft.Resources/resourceGroups"
+                : segments[providers + 1] + string.Concat(segments.Skip(providers + 2).Where((s, i) => i % 2 == 0).Select(s => "/" + s));
+            var name = segments.Last();
+            if (!resources.TryGetValue(path, out var resource) || method == "PUT")
+            {
+                if (resource == null && method == "PATCH")
+                    return Error(404, "ResourceNotFound", $"The resource '{path}' was not found.");
+                if (resource == null && GloballyNamed.Contains(type) && resources.Values.Any(r => (string)r["type"] == type && string.Equals((string)r["name"], name, StringComparison.OrdinalIgnoreCase)))
+                    return Error(409, "NameAlreadyExists", $"The name '{name}' is already in use.");
+                resource = new JObject();
+            }
+            resource.Merge(body);
+            resource["id"] = path;
+            resource["name"] = name;
+            resource["type"] = type;
+            if ((string)resource["identity"]?["type"] == "SystemAssigned" && resource["identity"]["principalId"] == null)
+            {
+                resource["identity"]["principalId"] = Guid.NewGuid().ToString();
+                resource["identity"]["tenantId"] = Guid.NewGuid().ToString();
+            }
+            resources[path] = resource;
+            return (200, resource);
+        }
+
+        private static readonly string[] GloballyNamed = { "Microsoft.Sql/servers", "Microsoft.Web/sites" };
 
         private static string Parent(string id) => id.Substring(0, id.LastIndexOf('/'));
 

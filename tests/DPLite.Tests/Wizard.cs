@@ -1,8 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using AzureResourceManager;
 using DeliverPointAzureDeploy;
 
@@ -14,17 +19,35 @@ namespace DPLite.Tests
     /// </summary>
     internal sealed class Wizard : IDisposable
     {
-        private const int Port = 5199;
-
         public readonly ArmServer Arm;
         public readonly DeployDPServer Form;
 
+        /// <summary>
+        /// The caption of each message box the wizard showed (a MessageBoxForm under Mono), each answered
+        /// </summary>
+        public readonly List<string> MessageBoxes = new List<string>();
+
+        private readonly Timer answerer = new Timer { Interval = 50 };
+
         public Wizard()
         {
-            Arm = new ArmServer(Port, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.json")));
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            var port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            Arm = new ArmServer(port, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.json")));
             Arm.Start();
-            Environment.SetEnvironmentVariable("AZURE_RESOURCE_MANAGER_URL", $"http://127.0.0.1:{Port}/");
+            Environment.SetEnvironmentVariable("AZURE_RESOURCE_MANAGER_URL", $"http://127.0.0.1:{port}/");
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            answerer.Tick += (sender, e) =>
+            {
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    MessageBoxes.Add(box.Text);
+                    box.Close();
+                }
+            };
+            answerer.Start();
             Form = new DeployDPServer();
             Form.Show();
             WaitFor(() => Get<ComboBox>("comboBoxRegion").Items.Count > 0);
@@ -74,6 +97,7 @@ namespace DPLite.Tests
 
         public void Dispose()
         {
+            answerer.Dispose();
             Form.Dispose();
             Arm.Dispose();
         }
