@@ -11,7 +11,7 @@ namespace DPLite.Tests
     {
         private static HelpController Help()
         {
-            TestServer.Reset();
+            TestServer.Reset(); // also gives the test domain the application path that Help links start from
             var config = new HttpConfiguration();
             WebApiConfig.Register(config);
             HelpPageConfig.Register(config);

@@ -13,14 +13,13 @@ namespace DPLite.Tests
     /// </summary>
     internal static class TestDatabase
     {
-        public static string Use()
+        public static void Use()
         {
             var folder = Path.Combine(Path.GetTempPath(), "dplite-tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             AppDomain.CurrentDomain.SetData("DataDirectory", folder);
             using (var db = new DPContext())
                 db.Database.Initialize(true);
-            return Path.Combine(folder, "DPLite.db");
         }
     }
 }
