@@ -88,6 +88,8 @@ public partial class DeployDPServer : Form
 
     private string ResourceGroup => comboBoxResourceGroup.Text.Trim();
 
+    private bool ResourceGroupExists => resourceGroups.Contains(ResourceGroup, StringComparer.OrdinalIgnoreCase);
+
     private async void DeployDPServer_Shown(object sender, EventArgs e)
     {
         comboBoxDatabaseServiceTier.DataSource = DatabaseTiers.Select(t => Tuple.Create(t.Sku, t.Display)).ToList();
@@ -165,7 +167,7 @@ public partial class DeployDPServer : Form
         var group = ResourceGroup;
         var databases = new List<Tuple<string, string>>();
         var webApps = new List<Tuple<string, string>>();
-        if (subscriptionId != null && resourceGroups.Contains(group, StringComparer.OrdinalIgnoreCase))
+        if (subscriptionId != null && ResourceGroupExists)
         {
             try
             {
@@ -375,7 +377,7 @@ public partial class DeployDPServer : Form
         var subscriptionId = SubscriptionId;
         var group = $"subscriptions/{subscriptionId}/resourceGroups/{ResourceGroup}";
         var location = (string)comboBoxRegion.SelectedValue;
-        if (resourceGroups.Contains(ResourceGroup, StringComparer.OrdinalIgnoreCase))
+        if (ResourceGroupExists)
             Log($"Using resource group {ResourceGroup}.");
         else
         {

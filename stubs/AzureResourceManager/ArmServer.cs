@@ -112,8 +112,7 @@ namespace AzureResourceManager
             if (method == "POST" && last == "checknameavailability")
             {
                 var type = (string)body["type"];
-                var taken = resources.Values.Any(r => string.Equals((string)r["type"], type, StringComparison.OrdinalIgnoreCase)
-                    && string.Equals((string)r["name"], (string)body["name"], StringComparison.OrdinalIgnoreCase));
+                var taken = NameTaken(type, (string)body["name"]);
                 var reason = taken ? "AlreadyExists" : null;
                 var message = taken ? $"The name '{body["name"]}' is already in use." : null;
                 return (200, type.StartsWith("Microsoft.Web", StringComparison.OrdinalIgnoreCase)
@@ -150,7 +149,7 @@ namespace AzureResourceManager
             {
                 if (resource == null && method == "PATCH")
                     return Error(404, "ResourceNotFound", $"The resource '{path}' was not found.");
-                if (resource == null && GloballyNamed.Contains(type) && resources.Values.Any(r => (string)r["type"] == type && string.Equals((string)r["name"], name, StringComparison.OrdinalIgnoreCase)))
+                if (resource == null && GloballyNamed.Contains(type) && NameTaken(type, name))
                     return Error(409, "NameAlreadyExists", $"The name '{name}' is already in use.");
                 resource = new JObject();
             }
@@ -166,6 +165,9 @@ namespace AzureResourceManager
             resources[path] = resource;
             return (200, resource);
         }
+
+        private bool NameTaken(string type, string name) => resources.Values.Any(r =>
+            string.Equals((string)r["type"], type, StringComparison.OrdinalIgnoreCase) && string.Equals((string)r["name"], name, StringComparison.OrdinalIgnoreCase));
 
         private static readonly string[] GloballyNamed = { "Microsoft.Sql/servers", "Microsoft.Web/sites" };
 

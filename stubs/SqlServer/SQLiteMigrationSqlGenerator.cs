@@ -36,11 +36,13 @@ namespace System.Data.Entity.SqlServer
         private static string CreateTable(CreateTableOperation table, IEnumerable<AddForeignKeyOperation> foreignKeys)
         {
             var key = table.PrimaryKey?.Columns ?? new List<string>();
+            // A single identity key column becomes SQLite's own row id.
+            var identityKey = table.Columns.FirstOrDefault(c => c.IsIdentity && key.Count == 1 && key[0] == c.Name);
             var lines = table.Columns.Select(c =>
-                $"\"{c.Name}\" " + (c.IsIdentity && key.Count == 1 && key[0] == c.Name
+                $"\"{c.Name}\" " + (c == identityKey
                     ? "INTEGER PRIMARY KEY AUTOINCREMENT"
                     : StoreType(c.Type) + (c.IsNullable == false ? " NOT NULL" : ""))).ToList();
-            if (key.Count > 0 && !table.Columns.Any(c => c.IsIdentity && key.Count == 1 && key[0] == c.Name))
+            if (key.Count > 0 && identityKey == null)
                 lines.Add($"PRIMARY KEY ({Columns(key)})");
             lines.AddRange(foreignKeys.Select(fk =>
                 $"FOREIGN KEY ({Columns(fk.DependentColumns)}) REFERENCES \"{Name(fk.PrincipalTable)}\" ({Columns(fk.PrincipalColumns)})"
