@@ -30,6 +30,7 @@ namespace DPLite.Tests
             using (var db = new DPContext())
             {
                 db.Jobs.Add(new Job { Originator = "ann@contoso.com;", Date = System.DateTime.UtcNow, Params = "{}" });
+                db.Jobs.Add(new Job { Originator = "joann@contoso.com;", ActionType = "Action", Date = System.DateTime.UtcNow, Params = "{}" });
                 db.SaveChanges();
             }
             Assert.Equal(new[] { first, second }, Ids(Actions(Ann)));

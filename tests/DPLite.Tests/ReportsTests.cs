@@ -23,6 +23,7 @@ namespace DPLite.Tests
             var first = Create(Ann, "{\"action\":\"ExportToPDF\",\"params\":\"{}\",\"generatefor\":\"bob@contoso.com\"}");
             var second = Create(Ann, "{\"action\":\"ExportToExcel\",\"params\":\"{}\"}");
             TestServer.Post(Ann, "api/actions", "{\"action\":\"Move\",\"params\":\"{}\"}");
+            Create("joann@contoso.com", "{\"action\":\"ExportToPDF\",\"params\":\"{}\"}");
             Assert.Equal(new[] { first, second }, Reports(Ann).Select(r => (int)r["ID"]));
             Assert.Equal(new[] { second }, Reports(Ann, "?id=" + second).Select(r => (int)r["ID"]));
             Assert.Equal(new[] { first }, Reports(Bob).Select(r => (int)r["ID"]));
@@ -32,7 +33,7 @@ namespace DPLite.Tests
         [Fact]
         public void PostCreatesForRecipientsAndUpdates()
         {
-            var id = Create(Ann, "{\"action\":\"ExportToPDF\",\"params\":\"{}\",\"generatefor\":\"bob@contoso.com;guest#EXT#@x.com;bob@contoso.com\"}");
+            var id = Create(Ann, "{\"action\":\"ExportToPDF\",\"params\":\"{}\",\"generatefor\":\"bob@contoso.com;guest#EXT#@x.com;Ann@contoso.com;bob@contoso.com\"}");
             Assert.Equal("ann@contoso.com;bob@contoso.com;", (string)Reports(Ann)[0]["Originator"]);
 
             TestServer.Post(Ann, Url, $"{{\"ID\":{id},\"schedule\":\"0 1 * * *\",\"generateonce\":false,\"generatefor\":\"carl@contoso.com\","

@@ -76,8 +76,8 @@ namespace DPLiteBackend.Controllers
                         request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Only authorized user can retrieve scheduled actions."));
                 }
                 // The trailing ";" keeps owner matches from running past the login name, so
-                // "dom\ann;" does not match "dom\anna;". This Get uses Contains, while Post and
-                // Delete use StartsWith, so Get can also match the name further inside Originator.
+                // "dom\ann;" does not match "dom\anna;". Get, Post and Delete all use StartsWith, so
+                // only the owner, who stands first in Originator, is matched.
                 loginName = loginName.ToLowerInvariant() + ";";
                 using (var db = new DPLiteDataLayer.Models.DPContext())
                 {
@@ -85,8 +85,8 @@ namespace DPLiteBackend.Controllers
                     // memory after ToArray, because it has to parse the JSON in Params.
                     return JsonConvert.SerializeObject(
                         (actionId.HasValue
-                        ? db.Jobs.Where(j => j.Originator.ToLower().Contains(loginName) && j.ID == actionId.Value && j.ActionType == "Action")
-                        : db.Jobs.Where(j => j.Originator.ToLower().Contains(loginName) && j.ActionType == "Action")).ToArray().Where(q =>
+                        ? db.Jobs.Where(j => j.Originator.ToLower().StartsWith(loginName) && j.ID == actionId.Value && j.ActionType == "Action")
+                        : db.Jobs.Where(j => j.Originator.ToLower().StartsWith(loginName) && j.ActionType == "Action")).ToArray().Where(q =>
                         {
                             // With no date bounds, every owned action passes. With one bound, the
                             // other side is open.

@@ -59,11 +59,11 @@ namespace DPLiteBackend.Controllers
 
                     if (id != null && id.HasValue)
                     {
-                        data = ctx.Jobs.Where(j => j.Originator.ToLower().Contains(loginName) && j.ID == id.Value && j.ActionType == null).ToArray();
+                        data = ctx.Jobs.Where(j => (j.Originator.ToLower().StartsWith(loginName) || j.Originator.ToLower().Contains(";" + loginName)) && j.ID == id.Value && j.ActionType == null).ToArray();
                     }
                     else
                     {
-                        data = ctx.Jobs.Where(j => j.Originator.ToLower().Contains(loginName) && j.ActionType == null).ToArray();
+                        data = ctx.Jobs.Where(j => (j.Originator.ToLower().StartsWith(loginName) || j.Originator.ToLower().Contains(";" + loginName)) && j.ActionType == null).ToArray();
                     }
 
                     return JsonConvert.SerializeObject(data);
@@ -120,7 +120,7 @@ namespace DPLiteBackend.Controllers
                     var genFor = new string[] { };
                     try
                     {
-                        genFor = ((string)jsonBody["generatefor"]).Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Where(userLogin => !userLogin.ToLowerInvariant().Contains("#ext#") && userLogin.ToLowerInvariant() != loginName.ToLowerInvariant()).Distinct().ToArray();
+                        genFor = ((string)jsonBody["generatefor"]).Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Where(userLogin => !userLogin.ToLowerInvariant().Contains("#ext#") && userLogin.ToLowerInvariant() != loginName.TrimEnd(';')).Distinct().ToArray();
                     }
                     catch
                     {
