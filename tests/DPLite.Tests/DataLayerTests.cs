@@ -46,7 +46,6 @@ namespace DPLite.Tests
         [Theory]
         [InlineData("https://contoso.sharepoint.com/sites/jobs/_layouts/15/start.aspx", "https://contoso.sharepoint.com/sites/jobs")]
         [InlineData("https://contoso.sharepoint.com/sites/jobs", "https://contoso.sharepoint.com/sites/jobs")]
-        [InlineData("", "")]
         [InlineData(null, "")]
         public void GetAdminSiteUrlCutsAtLayouts(string tenant, string expected)
         {

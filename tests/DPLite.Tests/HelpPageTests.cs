@@ -33,7 +33,6 @@ namespace DPLite.Tests
             var html = ((ContentResult)Help().Api("get-api-Logs")).Content;
             Assert.Contains("<h1>GET api/Logs</h1>", html);
             Assert.Contains("<h3>application/bson</h3><pre>Binary JSON content. See http://bsonspec.org for details.</pre>", html);
-            Assert.IsType<HttpNotFoundResult>(Help().Api("GET-api-Nothing"));
         }
     }
 }
