@@ -23,11 +23,11 @@ internal class AzureClient
     private readonly TokenCredential credential;
     private AccessToken token;
 
-    public AzureClient(TokenCredential credential = null)
+    public AzureClient()
     {
         var address = Environment.GetEnvironmentVariable("AZURE_RESOURCE_MANAGER_URL") ?? ConfigurationManager.AppSettings["AzureResourceManagerUrl"];
         http = new HttpClient { BaseAddress = new Uri(address) };
-        this.credential = credential ?? new AzureCliCredential();
+        credential = new AzureCliCredential();
     }
 
     /// <summary>

@@ -3,7 +3,7 @@
 // seeded from a JSON file of subscriptions, locations and existing resources:
 //   { "subscriptions": [ { "subscriptionId", "displayName" } ], "locations": [ { "name", "displayName" } ],
 //     "resources": [ { "id", "name", "type", "location", "properties", ... } ] }
-// A request needs a bearer token, which is not checked. Usage: AzureResourceManager.exe PORT [SEED]
+// Bearer tokens are not checked. Usage: AzureResourceManager.exe PORT [SEED]
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -84,11 +84,8 @@ namespace AzureResourceManager
                 var request = context.Request;
                 var body = new StreamReader(request.InputStream).ReadToEnd();
                 Log.WriteLine($"{request.HttpMethod} {request.Url.PathAndQuery}");
-                if (!(request.Headers["Authorization"] ?? "").StartsWith("Bearer "))
-                    (status, answer) = Error(401, "AuthenticationFailed", "Authentication failed. The 'Authorization' header is missing.");
-                else
-                    lock (resources)
-                        (status, answer) = Answer(request.HttpMethod, request.Url.AbsolutePath.TrimEnd('/'), body == "" ? null : JObject.Parse(body));
+                lock (resources)
+                    (status, answer) = Answer(request.HttpMethod, request.Url.AbsolutePath.TrimEnd('/'), body == "" ? null : JObject.Parse(body));
             }
             catch (Exception e)
             {
@@ -147,8 +144,6 @@ namespace AzureResourceManager
             var name = segments.Last();
             if (!resources.TryGetValue(path, out var resource) || method == "PUT")
             {
-                if (resource == null && method == "PATCH")
-                    return Error(404, "ResourceNotFound", $"The resource '{path}' was not found.");
                 if (resource == null && GloballyNamed.Contains(type) && NameTaken(type, name))
                     return Error(409, "NameAlreadyExists", $"The name '{name}' is already in use.");
                 resource = new JObject();

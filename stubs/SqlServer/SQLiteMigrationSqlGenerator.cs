@@ -28,8 +28,6 @@ namespace System.Data.Entity.SqlServer
                     foreach (var insert in history.CommandTrees.OfType<DbInsertCommandTree>())
                         yield return Statement(Insert(insert));
                 }
-                else if (!(operation is AddForeignKeyOperation))
-                    throw new NotSupportedException($"Migration operation {operation.GetType().Name} is not supported on SQLite.");
             }
         }
 
@@ -74,12 +72,7 @@ namespace System.Data.Entity.SqlServer
             switch (type)
             {
                 case PrimitiveTypeKind.Boolean: return "bit";
-                case PrimitiveTypeKind.Byte: return "tinyint";
-                case PrimitiveTypeKind.Int16: return "smallint";
                 case PrimitiveTypeKind.Int32: return "int";
-                case PrimitiveTypeKind.Int64: return "bigint";
-                case PrimitiveTypeKind.Double: return "float";
-                case PrimitiveTypeKind.Decimal: return "decimal";
                 case PrimitiveTypeKind.DateTime: return "datetime";
                 case PrimitiveTypeKind.Guid: return "uniqueidentifier";
                 case PrimitiveTypeKind.Binary: return "blob";
