@@ -103,8 +103,15 @@ namespace DPLiteDataLayer.Models
         /// <returns>The "WebUrl" of Params, or null when absent</returns>
         public string GetSPUrl()
         {
-            var parameters = GetParamsJson();
-            return parameters.ContainsKey("WebUrl") && parameters["WebUrl"]?.JsonType == JsonType.String ? (string)parameters["WebUrl"] : null;
+            string url = null;
+            JsonValue parameters = GetParamsJson();
+
+            if (parameters.ContainsKey("WebUrl") && parameters["WebUrl"]?.JsonType == JsonType.String)
+            {
+                url = (string)parameters["WebUrl"];
+            }
+
+            return url;
         }
 
         /// <summary>
@@ -113,8 +120,15 @@ namespace DPLiteDataLayer.Models
         /// <returns>The "RMFilter" of Params, parsed when it is held as a JSON string</returns>
         public JsonValue GetRMFilter()
         {
-            var filter = GetParamsJson()["RMFilter"];
-            return filter.JsonType == JsonType.String ? JsonValue.Parse((string)filter) : filter;
+            JsonValue filter = GetParamsJson()["RMFilter"];
+
+            // A filter held as a JSON string is parsed
+            if (filter.JsonType == JsonType.String)
+            {
+                filter = JsonValue.Parse((string)filter);
+            }
+
+            return filter;
         }
     }
 }

@@ -20,7 +20,9 @@ namespace DPLiteBackend.Common
         public static async Task<ClientContext> GetClientContextPnP()
         {
             using (var db = new DPContext())
+            {
                 return await GetClientContextPnP(db.Accounts.FirstOrDefault());
+            }
         }
 
         /// <summary>
@@ -31,7 +33,9 @@ namespace DPLiteBackend.Common
         {
             if (account == null || string.IsNullOrEmpty(account.ApplicationId) || string.IsNullOrEmpty(account.Certificate)
                 || string.IsNullOrEmpty(account.CertificatePassword) || string.IsNullOrEmpty(account.ADTenant))
+            {
                 return null;
+            }
             var certificate = new X509Certificate2(Convert.FromBase64String(account.Certificate), account.CertificatePassword, X509KeyStorageFlags.Exportable);
             var authManager = new AuthenticationManager(account.ApplicationId, certificate, account.ADTenant);
             return await authManager.GetContextAsync(account.GetAdminSiteUrl());

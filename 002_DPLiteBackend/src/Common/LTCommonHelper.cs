@@ -16,7 +16,8 @@ namespace DPLiteBackend.Common
         /// </summary>
         public static string GetStrValue(JsonValue json, string key)
         {
-            return Get(json, key, JsonType.String) is JsonValue value ? (string)value : null;
+            JsonValue value = Get(json, key, JsonType.String);
+            return value != null ? (string)value : null;
         }
 
         /// <summary>
@@ -24,7 +25,8 @@ namespace DPLiteBackend.Common
         /// </summary>
         public static double? GetNumValue(JsonValue json, string key)
         {
-            return Get(json, key, JsonType.Number) is JsonValue value ? (double?)(double)value : null;
+            JsonValue value = Get(json, key, JsonType.Number);
+            return value != null ? (double?)(double)value : null;
         }
 
         /// <summary>
@@ -32,7 +34,8 @@ namespace DPLiteBackend.Common
         /// </summary>
         public static bool GetBoolValue(JsonValue json, string key)
         {
-            return Get(json, key, JsonType.Boolean) is JsonValue value && (bool)value;
+            JsonValue value = Get(json, key, JsonType.Boolean);
+            return value != null && (bool)value;
         }
 
         private static JsonValue Get(JsonValue json, string key, JsonType type)
