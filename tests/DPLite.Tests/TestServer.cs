@@ -48,7 +48,7 @@ namespace DPLite.Tests
         /// <summary>
         /// The Account whose job admin site is https://contoso.sharepoint.com/sites/jobs
         /// </summary>
-        public static void AddAccount(LogLevel? level = null, string password = "secret")
+        public static void AddAccount(LogLevel? level = null)
         {
             using (var db = new DPContext())
             {
@@ -58,7 +58,7 @@ namespace DPLite.Tests
                     SPTenant = "https://contoso.sharepoint.com/sites/jobs/_layouts/15/start.aspx",
                     ApplicationId = "11111111-2222-3333-4444-555555555555",
                     Certificate = Convert.ToBase64String(File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "account.pfx"))),
-                    CertificatePassword = password,
+                    CertificatePassword = "secret",
                     LogLevel = level
                 });
                 db.SaveChanges();
