@@ -98,6 +98,7 @@ namespace DPLite.Tests
             Assert.Equal(2, (int)item["DPLJob_Status"]);
             Assert.Equal(recurring + "_Move|{\"A\":1}", (string)item["Title"]);
 
+            Assert.Equal(HttpStatusCode.BadRequest, TestServer.Send(Ann, HttpMethod.Delete, Url, "id=x").Item1);
             Assert.Equal(HttpStatusCode.OK, TestServer.Send(Ann, HttpMethod.Delete, Url, "").Item1);
             Assert.Empty(Actions(Ann));
             Assert.Equal(new[] { bobs }, Ids(Actions(Bob)));

@@ -305,8 +305,8 @@ namespace DPLiteBackend.Controllers
         }
 
         /// <summary>
-        /// Deletes one owned action named by "id" in a form-encoded body. With no usable id, it
-        /// deletes all of the caller's actions.
+        /// Deletes one owned action named by "id" in a form-encoded body. With no id, it deletes all
+        /// of the caller's actions, and an id that is not a number is refused.
         /// </summary>
         public async Task<IHttpActionResult> Delete(HttpRequestMessage request)
         {
@@ -334,7 +334,11 @@ namespace DPLiteBackend.Controllers
                             {
                                 actionId = Convert.ToInt32(qscoll[key]);
                             }
-                            catch { }
+                            catch
+                            {
+                                throw new HttpResponseException(
+                                    request.CreateErrorResponse(HttpStatusCode.BadRequest, "Scheduled action with given id and owned by current user hasn't been found."));
+                            }
                             break;
                         default:
                             break;
