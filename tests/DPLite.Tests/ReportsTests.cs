@@ -53,6 +53,7 @@ namespace DPLite.Tests
         [Fact]
         public void DeleteRemovesReportsAndCleansUpSharePoint()
         {
+            var unsupported = Create(Ann, "{\"action\":\"6\",\"params\":\"{}\"}");
             var archive = TestServer.Site("sites/hr/Archive", "a1.zip", "a2.zip");
             var emptied = TestServer.Site("sites/hr/Reports/r1");
             var kept = TestServer.Site("sites/hr/Reports/r2", "other.html");
@@ -62,7 +63,7 @@ namespace DPLite.Tests
             var pdf = Create(Ann, "{\"action\":\"ExportToPDF\",\"params\":\"{}\"}");
             var bobs = Create(Bob, "{\"action\":\"ExportToPDF\",\"params\":\"{}\"}");
 
-            Assert.Equal(HttpStatusCode.OK, TestServer.Send(Ann, HttpMethod.Delete, Url, $"{archived},{html},{htmlKept},{bobs}").Item1);
+            Assert.Equal(HttpStatusCode.OK, TestServer.Send(Ann, HttpMethod.Delete, Url, $"{unsupported},{archived},{html},{htmlKept},{bobs}").Item1);
             Assert.Equal(new[] { pdf }, Reports(Ann).Select(r => (int)r["ID"]));
             Assert.Single(Reports(Bob));
             Assert.Equal(new[] { "a2.zip" }, Directory.GetFiles(archive).Select(Path.GetFileName));

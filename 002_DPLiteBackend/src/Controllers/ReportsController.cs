@@ -334,7 +334,7 @@ namespace DPLiteBackend.Controllers
 
                                         ctx.SaveChanges();
 
-                                        break;
+                                        continue;
                                 }
                             }
                             catch (Exception e)
@@ -374,7 +374,7 @@ namespace DPLiteBackend.Controllers
                     }
                 }
                 catch
-                { }
+                { throw; }
 
                 return Ok();
             }
