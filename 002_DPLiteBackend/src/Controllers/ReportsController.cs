@@ -352,7 +352,7 @@ namespace DPLiteBackend.Controllers
                                     var cca = await DPLiteBackend.Common.LTCommonHelper.AquireSPUserContextByWebUrlAsync(reportWebUrl);
 
                                     Folder reportsFolder = cca.Web.Folders.GetByUrl(reportFolderUrl);
-                                    cca.Load(reportsFolder);
+                                    cca.Load(reportsFolder, f => f.Files);
                                     await cca.ExecuteQueryAsync();
 
                                     var remained = reportsFolder.Files.Count;
