@@ -413,7 +413,7 @@ namespace DPLiteBackend.Controllers
                             LogHelper.AddLog(job.ID, $"Processing job {job.ID} aborted by user request.",
                                 new { ExecutionTime = DateTime.Now, Status = "Aborted" },
                                 Models.LogType.Debug);
-                            // Try 30 times to get IsProcessing = false
+                            // Try for 30 seconds to get IsProcessing = false
                             int iterations = 30 * 1000 / 500; // Each iteration is delayed by 500 ms
                             // This polls up to 60 times at 500 ms, about 30 seconds, blocking the
                             // request thread, and sends a non-final abort once processing stops.

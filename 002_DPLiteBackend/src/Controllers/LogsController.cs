@@ -150,7 +150,7 @@ namespace DPLiteBackend.Controllers
                 {
                     // Any error, including an empty Accounts table, becomes the 500 "No account
                     // configuration found".
-                    acc = db.Accounts.Select(a => a).First();
+                    acc = db.Accounts.First();
                 }
                 catch
                 {

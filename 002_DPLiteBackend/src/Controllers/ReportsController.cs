@@ -57,7 +57,7 @@ namespace DPLiteBackend.Controllers
                 {
                     Job[] data;
 
-                    if (id != null && id.HasValue)
+                    if (id.HasValue)
                     {
                         data = ctx.Jobs.Where(j => (j.Originator.ToLower().StartsWith(loginName) || j.Originator.ToLower().Contains(";" + loginName)) && j.ID == id.Value && j.ActionType == null).ToArray();
                     }
@@ -128,7 +128,7 @@ namespace DPLiteBackend.Controllers
 
                     if (jsonBody.ContainsKey("ID"))
                     {
-                        var id = Convert.ToInt32(((object)jsonBody["ID"]).ToString());
+                        var id = Convert.ToInt32(jsonBody["ID"].ToString());
 
                         var queryID = ctx.Jobs.Where(j => j.Originator.ToLower().StartsWith(loginName) && j.ID == id && j.ActionType == null);
                         Job existingJob = null;
