@@ -45,9 +45,9 @@ PY
 }
 
 # The server behind nginx and fastcgi-mono-server4, both on 127.0.0.1; the database and the
-# SharePoint stand-in's folder are in 002_DPLiteBackend/App_Data, logs in 002_DPLiteBackend/run.
+# SharePoint stand-in's folder are in DPLiteBackend/App_Data, logs in DPLiteBackend/run.
 server() {
-    local site="$root/002_DPLiteBackend" port="${PORT:-8080}" fastcgi_port="${FASTCGI_PORT:-9081}"
+    local site="$root/DPLiteBackend" port="${PORT:-8080}" fastcgi_port="${FASTCGI_PORT:-9081}"
     local run="$site/run"
     mkdir -p "$run/tmp" "$site/App_Data/SharePoint"
     cat > "$run/nginx.conf" <<CONF
@@ -90,7 +90,7 @@ wizard() {
     pids="$pids $!"
     sleep 1
     PATH="$root/stubs/az:$PATH" AZURE_RESOURCE_MANAGER_URL="http://127.0.0.1:$port/" \
-        mono "$root/001_DeliverPointAzureDeploy/bin/Debug/net48/AzureDeploy.exe"
+        mono "$root/DeliverPointAzureDeploy/bin/Debug/net48/AzureDeploy.exe"
 }
 
 case "${1:-}" in
